@@ -2,7 +2,6 @@ using System;
 using Crestron.Logos.SplusLibrary;
 using Crestron.Logos.SplusObjects;
 using Crestron.SimplSharp;
-using Amib.Threading;
 
 namespace UserModule_RUNLOG
 {
@@ -117,7 +116,7 @@ return this;
                     
 SplusExecutionContext __context__ = SplusThreadStartCode(e);
 __context__.SourceCodeLine = 302;
-CURRENT_SELECTED_RUN = (ushort) ( GetLastModifiedArrayIndex( e ) ) ; 
+CURRENT_SELECTED_RUN = (ushort) ( Functions.GetLastModifiedArrayIndex( e ) ) ; 
 __context__.SourceCodeLine = 304;
 // PLAYING_NOW is pulsed before the playback string goes out.
 Functions.Pulse ( 10, PLAYING_NOW ) ; 

@@ -5,9 +5,7 @@ namespace UserModule_IPADCONTROLLER_V1_0
     using Crestron.Logos.SplusObjects;
     using Crestron.Logos.SplusLibrary;
     
-    using Amib.Threading;
     
-    using Crestron;
     using Crestron.SimplSharp;
     
     /* User defined functions, subroutines, and constructors

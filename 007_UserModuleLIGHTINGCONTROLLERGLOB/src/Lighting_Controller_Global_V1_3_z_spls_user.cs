@@ -1,9 +1,5 @@
 using System;
 using Crestron.SimplSharp;
-using Crestron.SimplSharpPro;
-using Crestron.SimplSharpPro.CrestronThread;
-using Crestron.SimplSharpPro.Diagnostics;
-using Crestron.SimplSharpPro.DeviceSupport;
 using Crestron.Logos.SplusObjects;
 using Crestron.Logos.SplusLibrary;
 
@@ -148,7 +144,8 @@ namespace UserModule_LIGHTING_CONTROLLER_GLOBAL_V1_0
     
 /// <summary>
 /// The slider position is echoed to SLIDERFEEDBACKOUT in both states, so the display tracks the
-/// slider even while off. GLOBAL_LEVEL_OUT is written only while on.
+/// slider even while off. GLOBAL_LEVEL_OUT is written from LEVEL in both states, so it drops to 0
+/// when turned off.
 /// </summary>
 private void UPDATE_LEVEL (  SplusExecutionContext __context__ ) 
     { 
@@ -165,6 +162,7 @@ private void UPDATE_LEVEL (  SplusExecutionContext __context__ )
         {
         __context__.SourceCodeLine = 119;
         SLIDERFEEDBACKOUT  .Value = (ushort) ( GLOBAL_SLIDER_LEVEL.UshortValue ) ; 
+        GLOBAL_LEVEL_OUT  .Value = (ushort) ( LEVEL ) ; 
         }
     
     

@@ -1,5 +1,4 @@
 using System;
-using Crestron;
 using Crestron.Logos.SplusLibrary;
 using Crestron.Logos.SplusObjects;
 using Crestron.SimplSharp;

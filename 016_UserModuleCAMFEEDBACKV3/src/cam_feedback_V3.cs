@@ -194,7 +194,7 @@ private void UPDATEFEEDBACK (  SplusExecutionContext __context__ )
     
         __context__.SourceCodeLine = 152;
         // Clearing first means each layout or camera change starts from all indicators off. The
-        // 16-way layout leaves them all off.
+        // 16-way layout then lights them all.
         Functions.SetArray ( ZONE , (ushort)( 0 )) ; 
         __context__.SourceCodeLine = 153;
         Functions.SetArray ( CAMERAS , (ushort)( 0 )) ; 
@@ -202,6 +202,10 @@ private void UPDATEFEEDBACK (  SplusExecutionContext __context__ )
         __context__.SourceCodeLine = 156;
         if ( Functions.TestForTrue  ( ( DIV_16_STATE)  ) ) 
             { 
+            __context__.SourceCodeLine = 158;
+            Functions.SetArray ( ZONE , (ushort)( 1 )) ; 
+            __context__.SourceCodeLine = 159;
+            Functions.SetArray ( CAMERAS , (ushort)( 1 )) ; 
             return ; 
             } 
         
@@ -220,6 +224,8 @@ private void UPDATEFEEDBACK (  SplusExecutionContext __context__ )
                     int __FN_FORSTEP_VAL__1 = (int)( 1 ) ;
                     for ( X  = __FN_FORSTART_VAL__1; (__FN_FORSTEP_VAL__1 > 0)  ? ( (X  >= __FN_FORSTART_VAL__1) && (X  <= __FN_FOREND_VAL__1) ) : ( (X  <= __FN_FORSTART_VAL__1) && (X  >= __FN_FOREND_VAL__1) ) ; X  += (ushort)__FN_FORSTEP_VAL__1) 
                         { 
+                        __context__.SourceCodeLine = 169;
+                        CAMERAS [ X] .Value = (ushort) ( 1 ) ; 
                         } 
                     
                     __context__.SourceCodeLine = 171;
@@ -228,6 +234,8 @@ private void UPDATEFEEDBACK (  SplusExecutionContext __context__ )
                     int __FN_FORSTEP_VAL__2 = (int)( 1 ) ;
                     for ( X  = __FN_FORSTART_VAL__2; (__FN_FORSTEP_VAL__2 > 0)  ? ( (X  >= __FN_FORSTART_VAL__2) && (X  <= __FN_FOREND_VAL__2) ) : ( (X  <= __FN_FORSTART_VAL__2) && (X  >= __FN_FOREND_VAL__2) ) ; X  += (ushort)__FN_FORSTEP_VAL__2) 
                         { 
+                        __context__.SourceCodeLine = 173;
+                        ZONE [ X] .Value = (ushort) ( 1 ) ; 
                         } 
                     
                     break ; 
@@ -241,6 +249,8 @@ private void UPDATEFEEDBACK (  SplusExecutionContext __context__ )
                     int __FN_FORSTEP_VAL__3 = (int)( 1 ) ;
                     for ( X  = __FN_FORSTART_VAL__3; (__FN_FORSTEP_VAL__3 > 0)  ? ( (X  >= __FN_FORSTART_VAL__3) && (X  <= __FN_FOREND_VAL__3) ) : ( (X  <= __FN_FORSTART_VAL__3) && (X  >= __FN_FOREND_VAL__3) ) ; X  += (ushort)__FN_FORSTEP_VAL__3) 
                         { 
+                        __context__.SourceCodeLine = 181;
+                        CAMERAS [ X] .Value = (ushort) ( 1 ) ; 
                         } 
                     
                     __context__.SourceCodeLine = 183;
@@ -249,6 +259,8 @@ private void UPDATEFEEDBACK (  SplusExecutionContext __context__ )
                     int __FN_FORSTEP_VAL__4 = (int)( 1 ) ;
                     for ( X  = __FN_FORSTART_VAL__4; (__FN_FORSTEP_VAL__4 > 0)  ? ( (X  >= __FN_FORSTART_VAL__4) && (X  <= __FN_FOREND_VAL__4) ) : ( (X  <= __FN_FORSTART_VAL__4) && (X  >= __FN_FOREND_VAL__4) ) ; X  += (ushort)__FN_FORSTEP_VAL__4) 
                         { 
+                        __context__.SourceCodeLine = 185;
+                        ZONE [ X] .Value = (ushort) ( 1 ) ; 
                         } 
                     
                     break ; 
@@ -275,6 +287,8 @@ private void UPDATEFEEDBACK (  SplusExecutionContext __context__ )
                         int __FN_FORSTEP_VAL__5 = (int)( 1 ) ;
                         for ( X  = __FN_FORSTART_VAL__5; (__FN_FORSTEP_VAL__5 > 0)  ? ( (X  >= __FN_FORSTART_VAL__5) && (X  <= __FN_FOREND_VAL__5) ) : ( (X  <= __FN_FORSTART_VAL__5) && (X  >= __FN_FOREND_VAL__5) ) ; X  += (ushort)__FN_FORSTEP_VAL__5) 
                             { 
+                            __context__.SourceCodeLine = 200;
+                            CAMERAS [ X] .Value = (ushort) ( 1 ) ; 
                             } 
                         
                         __context__.SourceCodeLine = 202;
@@ -283,6 +297,8 @@ private void UPDATEFEEDBACK (  SplusExecutionContext __context__ )
                         int __FN_FORSTEP_VAL__6 = (int)( 1 ) ;
                         for ( X  = __FN_FORSTART_VAL__6; (__FN_FORSTEP_VAL__6 > 0)  ? ( (X  >= __FN_FORSTART_VAL__6) && (X  <= __FN_FOREND_VAL__6) ) : ( (X  <= __FN_FORSTART_VAL__6) && (X  >= __FN_FOREND_VAL__6) ) ; X  += (ushort)__FN_FORSTEP_VAL__6) 
                             { 
+                            __context__.SourceCodeLine = 204;
+                            ZONE [ X] .Value = (ushort) ( 1 ) ; 
                             } 
                         
                         break ; 
@@ -296,6 +312,8 @@ private void UPDATEFEEDBACK (  SplusExecutionContext __context__ )
                         int __FN_FORSTEP_VAL__7 = (int)( 1 ) ;
                         for ( X  = __FN_FORSTART_VAL__7; (__FN_FORSTEP_VAL__7 > 0)  ? ( (X  >= __FN_FORSTART_VAL__7) && (X  <= __FN_FOREND_VAL__7) ) : ( (X  <= __FN_FORSTART_VAL__7) && (X  >= __FN_FOREND_VAL__7) ) ; X  += (ushort)__FN_FORSTEP_VAL__7) 
                             { 
+                            __context__.SourceCodeLine = 212;
+                            CAMERAS [ X] .Value = (ushort) ( 1 ) ; 
                             } 
                         
                         __context__.SourceCodeLine = 214;
@@ -304,6 +322,8 @@ private void UPDATEFEEDBACK (  SplusExecutionContext __context__ )
                         int __FN_FORSTEP_VAL__8 = (int)( 1 ) ;
                         for ( X  = __FN_FORSTART_VAL__8; (__FN_FORSTEP_VAL__8 > 0)  ? ( (X  >= __FN_FORSTART_VAL__8) && (X  <= __FN_FOREND_VAL__8) ) : ( (X  <= __FN_FORSTART_VAL__8) && (X  >= __FN_FOREND_VAL__8) ) ; X  += (ushort)__FN_FORSTEP_VAL__8) 
                             { 
+                            __context__.SourceCodeLine = 216;
+                            ZONE [ X] .Value = (ushort) ( 1 ) ; 
                             } 
                         
                         break ; 
@@ -317,6 +337,8 @@ private void UPDATEFEEDBACK (  SplusExecutionContext __context__ )
                         int __FN_FORSTEP_VAL__9 = (int)( 1 ) ;
                         for ( X  = __FN_FORSTART_VAL__9; (__FN_FORSTEP_VAL__9 > 0)  ? ( (X  >= __FN_FORSTART_VAL__9) && (X  <= __FN_FOREND_VAL__9) ) : ( (X  <= __FN_FORSTART_VAL__9) && (X  >= __FN_FOREND_VAL__9) ) ; X  += (ushort)__FN_FORSTEP_VAL__9) 
                             { 
+                            __context__.SourceCodeLine = 224;
+                            CAMERAS [ X] .Value = (ushort) ( 1 ) ; 
                             } 
                         
                         __context__.SourceCodeLine = 226;
@@ -325,6 +347,8 @@ private void UPDATEFEEDBACK (  SplusExecutionContext __context__ )
                         int __FN_FORSTEP_VAL__10 = (int)( 1 ) ;
                         for ( X  = __FN_FORSTART_VAL__10; (__FN_FORSTEP_VAL__10 > 0)  ? ( (X  >= __FN_FORSTART_VAL__10) && (X  <= __FN_FOREND_VAL__10) ) : ( (X  <= __FN_FORSTART_VAL__10) && (X  >= __FN_FOREND_VAL__10) ) ; X  += (ushort)__FN_FORSTEP_VAL__10) 
                             { 
+                            __context__.SourceCodeLine = 228;
+                            ZONE [ X] .Value = (ushort) ( 1 ) ; 
                             } 
                         
                         break ; 
@@ -338,7 +362,12 @@ private void UPDATEFEEDBACK (  SplusExecutionContext __context__ )
                         int __FN_FORSTEP_VAL__11 = (int)( 1 ) ;
                         for ( X  = __FN_FORSTART_VAL__11; (__FN_FORSTEP_VAL__11 > 0)  ? ( (X  >= __FN_FORSTART_VAL__11) && (X  <= __FN_FOREND_VAL__11) ) : ( (X  <= __FN_FORSTART_VAL__11) && (X  >= __FN_FOREND_VAL__11) ) ; X  += (ushort)__FN_FORSTEP_VAL__11) 
                             { 
+                            __context__.SourceCodeLine = 236;
+                            CAMERAS [ X] .Value = (ushort) ( 1 ) ; 
                             } 
+                        
+                        __context__.SourceCodeLine = 238;
+                        ZONE [ 1] .Value = (ushort) ( 1 ) ; 
                         
                         break ; 
                         } 
