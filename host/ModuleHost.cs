@@ -38,11 +38,7 @@ namespace Host
                 else if (arg.Contains('=')) settings.Add(arg);
                 else Create(arg);
             }
-            foreach (string[] wire in _wires)
-            {
-                Find(wire[0]);
-                Find(wire[1]);
-            }
+            foreach (string[] wire in _wires) Find(wire[1]);
             foreach (KeyValuePair<string, SplusObject> module in _modules)
             {
                 string name = module.Key;

@@ -37,6 +37,22 @@ namespace Tests
             }
         }
 
+        /// <summary>Takes each printed line whole, so lines from several threads never mix.</summary>
+        public override void WriteLine(string value)
+        {
+            lock (_lines)
+            {
+                _lines.Add(value);
+                Monitor.PulseAll(_lines);
+            }
+        }
+
+        /// <summary>Forgets the lines printed so far.</summary>
+        public void Clear()
+        {
+            lock (_lines) _lines.Clear();
+        }
+
         public string[] Lines
         {
             get { lock (_lines) return _lines.ToArray(); }
@@ -56,21 +72,27 @@ namespace Tests
             return this;
         }
 
-        /// <summary>Waits until a printed line matches, and returns it.</summary>
-        public string WaitFor(Func<string, bool> match, int timeoutMs = 10000)
+        /// <summary>Waits until the printed lines satisfy done, and returns them.</summary>
+        public string[] WaitUntil(Func<string[], bool> done, int timeoutMs = 10000)
         {
             DateTime end = DateTime.UtcNow.AddMilliseconds(timeoutMs);
             lock (_lines)
             {
                 while (true)
                 {
-                    string found = _lines.FirstOrDefault(match);
-                    if (found != null) return found;
+                    string[] lines = _lines.ToArray();
+                    if (done(lines)) return lines;
                     TimeSpan left = end - DateTime.UtcNow;
-                    if (left <= TimeSpan.Zero) throw new TimeoutException("No matching line in:\n" + string.Join("\n", _lines));
+                    if (left <= TimeSpan.Zero) throw new TimeoutException("Not there in:\n" + string.Join("\n", lines));
                     Monitor.Wait(_lines, left);
                 }
             }
+        }
+
+        /// <summary>Waits until a printed line matches, and returns it.</summary>
+        public string WaitFor(Func<string, bool> match, int timeoutMs = 10000)
+        {
+            return WaitUntil(lines => lines.Any(match), timeoutMs).First(match);
         }
 
         public string WaitFor(string line, int timeoutMs = 10000)
@@ -83,6 +105,43 @@ namespace Tests
         {
             string line = Lines.LastOrDefault(l => l.StartsWith(output + "=", StringComparison.Ordinal));
             return line == null ? null : line.Substring(output.Length + 1);
+        }
+
+        /// <summary>
+        /// Waits until every output named with part that went to 1 since Clear is back at 0, and
+        /// returns the names in the order they rose, e.g. "TARGET_0[1] TARGET_90[3]".
+        /// </summary>
+        public string Pulses(string part)
+        {
+            Func<string[], string, string[]> edges = (lines, value) => lines
+                .Where(l => l.Contains(part) && l.EndsWith("=" + value, StringComparison.Ordinal))
+                .Select(l => l.Substring(l.IndexOf('.') + 1, l.Length - l.IndexOf('.') - 3)).ToArray();
+            string[] all = WaitUntil(lines => edges(lines, "1").Length <= edges(lines, "0").Length);
+            string[] rises = edges(all, "1");
+            if (!rises.OrderBy(n => n).SequenceEqual(edges(all, "0").OrderBy(n => n))) throw new InvalidOperationException("Unpaired edges in:\n" + string.Join("\n", all));
+            return string.Join(" ", rises);
+        }
+
+        /// <summary>The lines since Clear without module names and PULSE outputs, space separated.</summary>
+        public string Text()
+        {
+            return string.Join(" ", Lines.Where(l => !l.Contains("PULSE")).Select(l => l.Substring(l.IndexOf('.') + 1)));
+        }
+
+        /// <summary>
+        /// Clears, applies each input (NAME is pushed, NAME=value set), waits for the PULSE
+        /// outputs to fall and gives Text(), then " | " and the pulses when there were any.
+        /// </summary>
+        public string Step(params string[] inputs)
+        {
+            Clear();
+            foreach (string input in inputs)
+            {
+                if (input.Contains('=')) Send(input);
+                else Push(input);
+            }
+            string pulses = Pulses("PULSE");
+            return pulses.Length == 0 ? Text() : Text() + " | " + pulses;
         }
     }
 }

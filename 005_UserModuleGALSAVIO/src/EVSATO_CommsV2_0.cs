@@ -1,6 +1,7 @@
 using System;
 using Crestron.SimplSharp;
 using Crestron.Logos.SplusObjects;
+using Crestron.Logos.SplusLibrary;
 
 namespace UserModule_GALSAVIO
 {

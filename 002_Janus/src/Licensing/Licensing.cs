@@ -75,6 +75,7 @@ namespace Janus.Licensing
                 }
                 else
                 {
+                    _status = "UNLICENSED";
                     return _isValid = false;
                 }
             }

@@ -707,11 +707,11 @@ namespace Janus.MessageHandler
 			StopEchoTimer();
 
 			_echoTimer = new AsyncTimer();
-			_echoTimer.Callback = _onSendHeartbeat;
+			_echoTimer.Callback = EchoTimeOut;
 			_echoTimer.CreateTimer(ECHO_CHAR_CONNECTION_TIMEOUT);
 		}
 
-		private void EchoTimeOut()
+		private void EchoTimeOut(AsyncTimer firedBy)
 		{
 			StartEchoTimer();
 			System.Text.Encoding encoding = System.Text.Encoding.UTF8;
@@ -734,9 +734,9 @@ namespace Janus.MessageHandler
 			if (_spacedData != null && _spacedData.Length > 0)
 			{
 				_spacedChar = _spacedData[0];
-				// The data advances by two characters each step. Example: "ABCDE" sends 'A' first,
-				// then 'C', then 'E'.
-				_spacedData = (_spacedData.Length > 2) ? _spacedData.Substring(2) : "";
+				// The data advances by one character each step. Example: "ABCDE" sends 'A' first,
+				// then 'B', 'C', 'D' and 'E', each after the echo of the one before.
+				_spacedData = (_spacedData.Length > 1) ? _spacedData.Substring(1) : "";
 				// No echo timer is armed after the last character.
 				if (_spacedData == "")
 				{
@@ -787,7 +787,7 @@ namespace Janus.MessageHandler
 				_comms.SendData(msgBytes);
 
 				string msgText = msg.Message.ToString();
-				_spacedData = (msgText.Length > 2) ? msgText.Substring(2) : "";
+				_spacedData = (msgText.Length > 1) ? msgText.Substring(1) : "";
 				_spacedTimeout = msg.Timeout;
 				_spacedRetry = msg.Retries;
 			}

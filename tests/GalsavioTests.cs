@@ -1,0 +1,67 @@
+using System;
+using System.Diagnostics;
+using System.Net.Http;
+using System.Threading;
+using Crestron.SimplSharp;
+using TelvoLor;
+using Xunit;
+
+namespace Tests
+{
+    public class GalsavioTests
+    {
+        private static readonly HttpClient Http = new HttpClient();
+
+        private static HostRun StartListener(int port)
+        {
+            HostRun run = new HostRun("GALSAVIO");
+            run.Send("INITIALISE_COMMS=1", "PORT=" + port, "INITIALISE_COMMS=0");
+            return run;
+        }
+
+        [Fact]
+        public void ReleasingInitialiseCommsStartsTheListenerAndReportsItTwoSecondsLater()
+        {
+            int port = Loopback.FreePort();
+            Stopwatch clock = Stopwatch.StartNew();
+            HostRun run = StartListener(port);
+            run.WaitFor("GALSAVIO.RX=HTTPInitialise: Port=" + port);
+            Assert.InRange(clock.ElapsedMilliseconds, 1500, 9000);
+        }
+
+        [Fact]
+        public void PortChangeStartsTheListenerAfterItsWait()
+        {
+            int port = Loopback.FreePort();
+            Stopwatch clock = Stopwatch.StartNew();
+            HostRun run = new HostRun("GALSAVIO", "GALSAVIO.PORT=" + port);
+            run.WaitFor("GALSAVIO.RX=HTTPInitialise: Port=" + port, 60000);
+            Assert.InRange(clock.ElapsedMilliseconds, 30000, 60000);
+        }
+
+        [Fact]
+        public void RequestQueryIsRelayedToRx()
+        {
+            int port = Loopback.FreePort();
+            HostRun run = StartListener(port);
+            run.WaitFor("GALSAVIO.RX=HTTPInitialise: Port=" + port);
+            HttpResponseMessage reply = Http.GetAsync("http://127.0.0.1:" + port + "/?uid=127.0.0.1:8081&temp=31.5").Result;
+            Assert.Equal(200, (int)reply.StatusCode);
+            run.WaitFor("GALSAVIO.RX=uid=127.0.0.1:8081&temp=31.5");
+        }
+
+        [Fact]
+        public void StoppedListenerTakesNoMoreRequests()
+        {
+            int port = Loopback.FreePort();
+            string received = null;
+            DalreTia relay = new DalreTia();
+            relay.HttpFeedback = text => received = text.ToString();
+            relay.CreateHttpService(port);
+            Http.GetAsync("http://127.0.0.1:" + port + "/?uid=a").Wait();
+            Assert.Equal("uid=a", received);
+            relay.StopListener();
+            Assert.ThrowsAny<Exception>(() => Http.GetAsync("http://127.0.0.1:" + port + "/?uid=b").Wait());
+        }
+    }
+}

@@ -1,0 +1,185 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Security.Cryptography;
+using System.Text;
+using System.Threading;
+using Janus.Comms;
+using Janus.Licensing;
+using Janus.MessageHandler;
+using Xunit;
+
+namespace Tests
+{
+    public class JanusTests
+    {
+        /// <summary>Comms supplied by the test: records what is sent, and can echo it back.</summary>
+        private class RecordingComms : CommsInterface
+        {
+            private readonly List<string> _sent = new List<string>();
+            public bool Echo;
+            public int Connects;
+            public int Disconnects;
+
+            public event ConnectionStatusChangedEventHandler onConnectionStatusChanged;
+            public event ReceivedFromNetworkEventHandler onReceivedFromNetwork;
+            public bool IsConnected { get; private set; }
+
+            public string[] Sent
+            {
+                get { lock (_sent) return _sent.ToArray(); }
+            }
+
+            public void Connect()
+            {
+                Connects++;
+                IsConnected = true;
+                onConnectionStatusChanged(true);
+            }
+
+            public void Disconnect()
+            {
+                Disconnects++;
+                IsConnected = false;
+            }
+
+            public void SendData(byte[] data)
+            {
+                lock (_sent) _sent.Add(Encoding.UTF8.GetString(data));
+                if (Echo) ThreadPool.QueueUserWorkItem(state => onReceivedFromNetwork(data));
+            }
+
+            public void Reply(string text)
+            {
+                onReceivedFromNetwork(Encoding.UTF8.GetBytes(text));
+            }
+        }
+
+        /// <summary>A protocol of replies that end in a newline.</summary>
+        private class LineHandler : MessageHandler
+        {
+            public LineHandler()
+            {
+                PING_TIME_PERIOD = 0;
+            }
+
+            protected override string OnHandleInput(string inputBuffer, MessageItem lastSent, out bool more, out bool async)
+            {
+                more = false;
+                async = false;
+                int end = inputBuffer.IndexOf('\n');
+                return end < 0 ? null : inputBuffer.Substring(end + 1);
+            }
+        }
+
+        private static RecordingComms Open(LineHandler handler, bool characterSpacing = false)
+        {
+            RecordingComms comms = new RecordingComms();
+            if (characterSpacing) handler.Initialize(comms, true, true);
+            else handler.Initialize(comms);
+            handler.OpenComms();
+            return comms;
+        }
+
+        private static void WaitUntil(Func<bool> condition, int timeoutMs = 10000)
+        {
+            DateTime end = DateTime.UtcNow.AddMilliseconds(timeoutMs);
+            while (!condition())
+            {
+                if (DateTime.UtcNow > end) throw new TimeoutException();
+                Thread.Sleep(20);
+            }
+        }
+
+        [Fact]
+        public void QueueSendsOneMessageAtATimeInOrder()
+        {
+            LineHandler handler = new LineHandler();
+            RecordingComms comms = Open(handler);
+            handler.AddMessage(new MessageItem("A"));
+            handler.AddMessage(new MessageItem("B"));
+            handler.AddMessage(new MessageItem("C"));
+            Assert.Equal(new[] { "A" }, comms.Sent);
+            comms.Reply("ok\n");
+            Assert.Equal(new[] { "A", "B" }, comms.Sent);
+            comms.Reply("ok\n");
+            Assert.Equal(new[] { "A", "B", "C" }, comms.Sent);
+        }
+
+        [Fact]
+        public void TaggedMessageSupersedesQueuedOneWithTheSameTag()
+        {
+            LineHandler handler = new LineHandler();
+            RecordingComms comms = Open(handler);
+            handler.AddMessage(new MessageItem("first"));
+            handler.AddMessage(new MessageItem("level 1", "level"));
+            handler.AddMessage(new MessageItem("other", "power"));
+            MessageItem latest = new MessageItem("level 2", "level");
+            latest.TagBlock = BlockTagsType.SINGLE;
+            handler.AddMessage(latest);
+            comms.Reply("ok\n");
+            comms.Reply("ok\n");
+            comms.Reply("ok\n");
+            Assert.Equal(new[] { "first", "other", "level 2" }, comms.Sent);
+        }
+
+        [Fact]
+        public void TimeoutResendsWhileRetriesLastThenReconnects()
+        {
+            LineHandler handler = new LineHandler();
+            RecordingComms comms = Open(handler);
+            MessageItem item = new MessageItem("A", null, 200);
+            item.Retries = 1;
+            handler.AddMessage(item);
+            WaitUntil(() => comms.Disconnects == 1);
+            Assert.Equal(new[] { "A", "A" }, comms.Sent);
+            Assert.Equal(2, comms.Connects);
+        }
+
+        [Fact]
+        public void CharacterSpacingSendsEachCharacterAfterTheEchoOfTheLast()
+        {
+            LineHandler handler = new LineHandler();
+            RecordingComms comms = Open(handler, true);
+            comms.Echo = true;
+            handler.AddMessage(new MessageItem("ABCDE"));
+            WaitUntil(() => comms.Sent.Length == 5);
+            Assert.Equal(new[] { "A", "B", "C", "D", "E" }, comms.Sent);
+        }
+
+        [Fact]
+        public void CharacterSpacingResendsACharacterWhoseEchoDoesNotCome()
+        {
+            LineHandler handler = new LineHandler();
+            RecordingComms comms = Open(handler, true);
+            handler.AddMessage(new MessageItem("AB"));
+            WaitUntil(() => comms.Sent.Length == 2, 15000);
+            Assert.Equal(new[] { "A", "A" }, comms.Sent);
+        }
+
+        [Fact]
+        public void LicenceIsDemoOnceThenUnlicensedForKeysNotSignedByTheMaker()
+        {
+            ECDsa forger = ECDsa.Create(ECCurve.NamedCurves.nistP256);
+            byte[] payload = Encoding.UTF8.GetBytes("0=127.0.0.1;2=STANDARD;3=1");
+            string forged = Convert.ToBase64String(payload) + "." + Convert.ToBase64String(forger.SignData(payload, HashAlgorithmName.SHA256));
+            Assert.Null(LicenceScheme.JANUS_STANDARD_DRIVERS.Decode(forged));
+
+            Licensing licensing = new Licensing();
+            Assert.True(licensing.CheckLicense(forged, "STANDARD", 1));
+            Assert.Equal("DEMO", licensing.StatusLicense());
+            Assert.False(licensing.CheckLicense("not a key", "STANDARD", 1));
+            Assert.Equal("UNLICENSED", licensing.StatusLicense());
+            Assert.False(licensing.IsValidLicense());
+        }
+
+        [Fact]
+        public void BooleanParsesOnlyTrueOrFalse()
+        {
+            Assert.True(Janus.Utils.Boolean.ParseOrNull("TRUE"));
+            Assert.False(Janus.Utils.Boolean.ParseOrNull("false"));
+            Assert.Null(Janus.Utils.Boolean.ParseOrNull("yes"));
+            Assert.Null(Janus.Utils.Boolean.ParseOrNull(null));
+        }
+    }
+}
