@@ -1,8 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.Net.Http;
-using System.Threading;
-using Crestron.SimplSharp;
+using System.Threading.Tasks;
 using TelvoLor;
 using Xunit;
 
@@ -40,28 +39,28 @@ namespace Tests
         }
 
         [Fact]
-        public void RequestQueryIsRelayedToRx()
+        public async Task RequestQueryIsRelayedToRx()
         {
             int port = Loopback.FreePort();
             HostRun run = StartListener(port);
             run.WaitFor("GALSAVIO.RX=HTTPInitialise: Port=" + port);
-            HttpResponseMessage reply = Http.GetAsync("http://127.0.0.1:" + port + "/?uid=127.0.0.1:8081&temp=31.5").Result;
+            HttpResponseMessage reply = await Http.GetAsync("http://127.0.0.1:" + port + "/?uid=127.0.0.1:8081&temp=31.5");
             Assert.Equal(200, (int)reply.StatusCode);
             run.WaitFor("GALSAVIO.RX=uid=127.0.0.1:8081&temp=31.5");
         }
 
         [Fact]
-        public void StoppedListenerTakesNoMoreRequests()
+        public async Task StoppedListenerTakesNoMoreRequests()
         {
             int port = Loopback.FreePort();
             string received = null;
             DalreTia relay = new DalreTia();
             relay.HttpFeedback = text => received = text.ToString();
             relay.CreateHttpService(port);
-            Http.GetAsync("http://127.0.0.1:" + port + "/?uid=a").Wait();
+            await Http.GetAsync("http://127.0.0.1:" + port + "/?uid=a");
             Assert.Equal("uid=a", received);
             relay.StopListener();
-            Assert.ThrowsAny<Exception>(() => Http.GetAsync("http://127.0.0.1:" + port + "/?uid=b").Wait());
+            await Assert.ThrowsAnyAsync<Exception>(() => Http.GetAsync("http://127.0.0.1:" + port + "/?uid=b"));
         }
     }
 }
