@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Security.Cryptography;
 using System.Text;
 using System.Threading;
+using System.Threading.Tasks;
 using Janus.Comms;
 using Janus.Licensing;
 using Janus.MessageHandler;
@@ -45,7 +46,8 @@ namespace Tests
             public void SendData(byte[] data)
             {
                 lock (_sent) _sent.Add(Encoding.UTF8.GetString(data));
-                if (Echo) ThreadPool.QueueUserWorkItem(state => onReceivedFromNetwork(data));
+                // The echo comes back a little later, as it would over a line.
+                if (Echo) Task.Delay(10).ContinueWith(t => onReceivedFromNetwork(data));
             }
 
             public void Reply(string text)
