@@ -26,12 +26,11 @@ namespace Janus.Debug {
 		}
 
 		/// <summary>
-		/// The words of a console command; a first word containing "debug" switches printing on.
+		/// The words of a debug console command (its callers pass only commands whose first word
+		/// contains "debug"); it switches printing on.
 		/// </summary>
 		public static void ConsoleCommand(string[] tokens) {
-			if (tokens.Length > 0 && tokens[0].ToLower().Contains("debug")) {
-				Enabled = true;
-			}
+			Enabled = true;
 		}
 	}
 }
