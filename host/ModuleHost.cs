@@ -109,6 +109,7 @@ namespace Host
             {
                 element = uint.Parse(name.Substring(bracket + 1, name.IndexOf(']') - bracket - 1));
                 name = name.Substring(0, bracket);
+                if (element < 1 || element > ArraySize(module, name)) throw new ArgumentException("No input or parameter " + qualifiedName);
             }
 
             SettableSignal signal = null;
@@ -162,10 +163,16 @@ namespace Host
                 }
             }
             string name = best.Name.Substring(0, best.Name.Length - suffix.Length);
-            FieldInfo array = module.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-            if (array != null && array.FieldType.IsGenericType && array.FieldType.GetGenericTypeDefinition() == typeof(InOutArray<>))
-                name += "[" + (signal.Number - bestNumber + 1) + "]";
+            if (ArraySize(module, name) > 0) name += "[" + (signal.Number - bestNumber + 1) + "]";
             return name;
+        }
+
+        /// <summary>The size of the module's signal array called name, or 0 when name is no array.</summary>
+        private static int ArraySize(SplusObject module, string name)
+        {
+            FieldInfo array = module.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+            if (array == null || !array.FieldType.IsGenericType || array.FieldType.GetGenericTypeDefinition() != typeof(InOutArray<>)) return 0;
+            return (int)array.FieldType.GetProperty("Count").GetValue(array.GetValue(module));
         }
 
         private static string Escape(string value)

@@ -22,7 +22,7 @@ namespace Host
             while ((line = Console.ReadLine()) != null)
             {
                 try { host.Apply(line); }
-                catch (Exception ex) when (ex is ArgumentException || ex is FormatException) { Console.Error.WriteLine(ex.Message); }
+                catch (Exception ex) when (ex is ArgumentException || ex is FormatException || ex is OverflowException) { Console.Error.WriteLine(ex.Message); }
             }
             return 0;
         }

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using Xunit;
 
@@ -41,6 +42,31 @@ namespace Tests
             });
             Assert.Contains("Port number is 0, please initialise comms first", printed);
             Assert.Equal("", rig.Requests);
+        }
+
+        [Fact]
+        public void HostRefusesElementsOutsideTheArrayAndNumbersOutOfRangeAndGoesOn()
+        {
+            TextReader input = System.Console.In;
+            TextWriter error = System.Console.Error;
+            StringWriter errors = new StringWriter();
+            System.Console.SetIn(new StringReader("CAM_SELECT[0]=1\nCAM_SELECT[17]=1\nDIV_4[1]=1\nENABLE_32=-1\nsleep 99999999999\nCAM_SELECT[3]=1\n"));
+            System.Console.SetError(errors);
+            string printed;
+            try
+            {
+                printed = Console(() => Assert.Equal(0, Host.Program.Main(new[] { "CAM_FEEDBACK" })));
+            }
+            finally
+            {
+                System.Console.SetIn(input);
+                System.Console.SetError(error);
+            }
+            string[] messages = errors.ToString().Split('\n', StringSplitOptions.RemoveEmptyEntries);
+            Assert.Equal(5, messages.Length);
+            Assert.All(messages.Take(3), m => Assert.StartsWith("No input or parameter", m));
+            Assert.DoesNotContain("CAMERAS[1]=1", printed);
+            Assert.Contains("CAM_FEEDBACK.CAMERAS[3]=1", printed);
         }
 
         [Fact]
