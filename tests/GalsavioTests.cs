@@ -50,6 +50,20 @@ namespace Tests
         }
 
         [Fact]
+        public async Task LaterPortMovesTheListenerToIt()
+        {
+            int first = Loopback.FreePort();
+            HostRun run = StartListener(first);
+            run.WaitFor("GALSAVIO.RX=HTTPInitialise: Port=" + first);
+            int second = Loopback.FreePort();
+            run.Send("PORT=" + second).Push("INITIALISE_COMMS");
+            run.WaitFor("GALSAVIO.RX=HTTPInitialise: Port=" + second);
+            await Http.GetAsync("http://127.0.0.1:" + second + "/?uid=moved");
+            run.WaitFor("GALSAVIO.RX=uid=moved");
+            await Assert.ThrowsAnyAsync<Exception>(() => Http.GetAsync("http://127.0.0.1:" + first + "/?uid=old"));
+        }
+
+        [Fact]
         public async Task StoppedListenerTakesNoMoreRequests()
         {
             int port = Loopback.FreePort();

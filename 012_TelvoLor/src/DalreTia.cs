@@ -28,14 +28,18 @@ namespace TelvoLor
 
         public void CreateHttpService(int localPort)
         {
-            _localPort = localPort;
-        
-            // Only the first call creates and binds the server. Later calls update the port
-            // reported in the start-up message but not the port being listened on.
+            // The first call creates and binds the server. A later call naming another port
+            // stops that listener and listens on the new port; the same port leaves it as it is.
             if (_httpServer == null) {
                 _httpServer = new HTTPServer();
                 _httpServer.Initialise(localPort, this);
             }
+            else if (localPort != _localPort) {
+                _httpServer.StopListener();
+                _httpServer.Initialise(localPort, this);
+            }
+            _localPort = localPort;
+
             // Stopping the earlier timer means repeated setup calls produce only one start-up
             // message, two seconds after the latest call.
             if (_initialiseTimer != null) _initialiseTimer.Stop();
