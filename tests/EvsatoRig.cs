@@ -50,11 +50,14 @@ namespace Tests
             get { return _requests.ToString(); }
         }
 
-        /// <summary>Waits until the device has received a request line starting with text.</summary>
-        public void WaitForRequest(string text, int timeoutMs = 15000)
+        /// <summary>
+        /// Waits until the device has received a request line starting with text, logged at or
+        /// after character from of Requests.
+        /// </summary>
+        public void WaitForRequest(string text, int timeoutMs = 15000, int from = 0)
         {
             DateTime end = DateTime.UtcNow.AddMilliseconds(timeoutMs);
-            while (!Requests.Contains(text))
+            while (Requests.IndexOf(text, from, StringComparison.Ordinal) < 0)
             {
                 if (DateTime.UtcNow > end) throw new TimeoutException("No request " + text + " in:\n" + Requests);
                 Thread.Sleep(20);

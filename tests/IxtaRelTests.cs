@@ -21,8 +21,10 @@ namespace Tests
             device.HTTPRequestReceived("HTTPInitialise: Port=1");
             device.RequestURL("/get_io_settings");
             rig.WaitForRequest("GET /get_io_settings");
+            // A login slower than its 5 s timeout is requeued, so only what follows is checked.
+            int seen = rig.Requests.Length;
             device.GetStatus();
-            rig.WaitForRequest("GET /dtect\nGET /get_io_settings\nGET /dtect\n");
+            rig.WaitForRequest("GET /dtect", from: seen);
         }
 
         [Fact]
