@@ -18,7 +18,7 @@ namespace Host
 
         private readonly TextWriter _output;
         private readonly Dictionary<string, SplusObject> _modules = new Dictionary<string, SplusObject>();
-        private readonly List<string[]> _wires = new List<string[]>();
+        private readonly List<KeyValuePair<string, SettableSignal>> _wires = new List<KeyValuePair<string, SettableSignal>>();
 
         public ModuleHost(TextWriter output)
         {
@@ -32,13 +32,14 @@ namespace Host
         public void Start(IEnumerable<string> args)
         {
             List<string> settings = new List<string>();
+            List<string[]> wires = new List<string[]>();
             foreach (string arg in args)
             {
-                if (arg.Contains('>')) _wires.Add(arg.Split('>'));
+                if (arg.Contains('>')) wires.Add(arg.Split('>'));
                 else if (arg.Contains('=')) settings.Add(arg);
                 else Create(arg);
             }
-            foreach (string[] wire in _wires) Find(wire[1]);
+            foreach (string[] wire in wires) _wires.Add(new KeyValuePair<string, SettableSignal>(wire[0], Find(wire[1])));
             foreach (KeyValuePair<string, SplusObject> module in _modules)
             {
                 string name = module.Key;
@@ -139,8 +140,8 @@ namespace Host
         {
             string name = OutputName(_modules[moduleName], signal);
             _output.WriteLine(moduleName + "." + name + "=" + Escape(value));
-            foreach (string[] wire in _wires)
-                if (wire[0] == moduleName + "." + name) Find(wire[1]).SetValue(value);
+            foreach (KeyValuePair<string, SettableSignal> wire in _wires)
+                if (wire.Key == moduleName + "." + name) wire.Value.SetValue(value);
         }
 
         /// <summary>
