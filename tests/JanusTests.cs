@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
 using System.Threading;
@@ -18,6 +19,7 @@ namespace Tests
         {
             private readonly List<string> _sent = new List<string>();
             public bool Echo;
+            public bool HoldConnect;
             public int Connects;
             public int Disconnects;
 
@@ -33,6 +35,11 @@ namespace Tests
             public void Connect()
             {
                 Connects++;
+                if (!HoldConnect) Up();
+            }
+
+            public void Up()
+            {
                 IsConnected = true;
                 onConnectionStatusChanged(true);
             }
@@ -108,6 +115,49 @@ namespace Tests
         }
 
         [Fact]
+        public void MessagesAddedBeforeTheLinkIsUpGoOutOnceItIs()
+        {
+            LineHandler handler = new LineHandler();
+            RecordingComms comms = new RecordingComms();
+            comms.HoldConnect = true;
+            handler.Initialize(comms);
+            handler.OpenComms();
+            handler.AddMessage(new MessageItem("A"));
+            Assert.Equal(1, comms.Connects);
+            Assert.Empty(comms.Sent);
+            comms.Up();
+            Assert.Equal(new[] { "A" }, comms.Sent);
+        }
+
+        [Fact]
+        public void DefaultHandlerTakesAnyReplyAsTheAnswer()
+        {
+            MessageHandler handler = new MessageHandler();
+            handler.PING_TIME_PERIOD = 0;
+            RecordingComms comms = new RecordingComms();
+            handler.Initialize(comms);
+            handler.OpenComms();
+            handler.AddMessage(new MessageItem("A"));
+            handler.AddMessage(new MessageItem("B"));
+            Assert.True(Task.Run(() => comms.Reply("ok")).Wait(5000), "the reply is parsed and done with");
+            Assert.Equal(new[] { "A", "B" }, comms.Sent);
+        }
+
+        [Fact]
+        public void DelayBetweenMessagesPendingAtCloseDoesNotHoldTheQueueAfterReopening()
+        {
+            LineHandler handler = new LineHandler();
+            handler.DELAY_BETWEEN_MESSAGES = 5000;
+            RecordingComms comms = Open(handler);
+            handler.AddMessage(new MessageItem("A"));
+            comms.Reply("ok\n");
+            handler.CloseComms();
+            handler.OpenComms();
+            handler.AddMessage(new MessageItem("B"));
+            Assert.Equal(new[] { "A", "B" }, comms.Sent);
+        }
+
+        [Fact]
         public void TaggedMessageSupersedesQueuedOneWithTheSameTag()
         {
             LineHandler handler = new LineHandler();
@@ -132,9 +182,32 @@ namespace Tests
             MessageItem item = new MessageItem("A", null, 200);
             item.Retries = 1;
             handler.AddMessage(item);
-            WaitUntil(() => comms.Disconnects == 1);
-            Assert.Equal(new[] { "A", "A" }, comms.Sent);
-            Assert.Equal(2, comms.Connects);
+            // With no retries left it reconnects, and the requeued message goes out again.
+            WaitUntil(() => comms.Sent.Length >= 3);
+            handler.CloseComms();
+            Assert.Equal(new[] { "A", "A", "A" }, comms.Sent.Take(3));
+            Assert.True(comms.Disconnects >= 1 && comms.Connects >= 2);
+        }
+
+        [Fact]
+        public void TimeoutAfterABlockResendsTheMessageInFlight()
+        {
+            LineHandler handler = new LineHandler();
+            RecordingComms comms = Open(handler);
+            MessageItem start = new MessageItem("S");
+            start.TagBlock = BlockTagsType.BLOCKSTART;
+            MessageItem end = new MessageItem("E");
+            end.TagBlock = BlockTagsType.BLOCKEND;
+            MessageItem next = new MessageItem("X", null, 200);
+            next.Retries = 1;
+            handler.AddMessage(start);
+            handler.AddMessage(end);
+            handler.AddMessage(next);
+            comms.Reply("ok\n");
+            comms.Reply("ok\n");
+            WaitUntil(() => comms.Sent.Length >= 4);
+            handler.CloseComms();
+            Assert.Equal(new[] { "S", "E", "X", "X" }, comms.Sent.Take(4));
         }
 
         [Fact]
@@ -156,6 +229,19 @@ namespace Tests
             handler.AddMessage(new MessageItem("AB"));
             WaitUntil(() => comms.Sent.Length == 2, 15000);
             Assert.Equal(new[] { "A", "A" }, comms.Sent);
+        }
+
+        [Fact]
+        public void CharacterSpacingTimesOutAByteMessageLikeAnyOther()
+        {
+            LineHandler handler = new LineHandler();
+            RecordingComms comms = Open(handler, true);
+            MessageItem item = new MessageItem(Encoding.UTF8.GetBytes("AB"), null, 200);
+            item.Retries = 1;
+            handler.AddMessage(item);
+            WaitUntil(() => comms.Sent.Length >= 2);
+            handler.CloseComms();
+            Assert.Equal(new[] { "AB", "AB" }, comms.Sent.Take(2));
         }
 
         [Fact]

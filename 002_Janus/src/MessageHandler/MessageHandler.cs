@@ -112,7 +112,7 @@ namespace Janus.MessageHandler
 			_commsOpen = true;
 			if (_connectState == NOT_CONNECTED)
 			{
-				_comms.Connect();
+				Connect();
 			}
 		}
 
@@ -162,7 +162,8 @@ namespace Janus.MessageHandler
 		{
 			more = false;
 			async = false;
-			return "";
+			// The whole buffer counts as one reply; an empty one has nothing more to parse.
+			return (inputBuffer.Length > 0) ? "" : null;
 		}
 
 		/// <summary>
@@ -228,8 +229,7 @@ namespace Janus.MessageHandler
 				}
 			}
 			_lstRetry.Add(msg);
-			// While a block is in progress this stays on the block's first message, not on msg.
-			_currentMessage = _lstRetry.First();
+			_currentMessage = msg;
 			OnSendMessageNow(msg);
 		}
 
@@ -240,6 +240,11 @@ namespace Janus.MessageHandler
 			if (onConnectStateChanged != null)
 			{
 				onConnectStateChanged(connectState, prevState);
+			}
+			// Messages queued while the link was down go out once it is operational.
+			if ((connectState == OPERATIONAL) && (prevState != OPERATIONAL) && (_currentMessage == null))
+			{
+				SendNextMessage();
 			}
 		}
 
@@ -380,6 +385,7 @@ namespace Janus.MessageHandler
 				if (_delayBetweenMessagesTimer != null)
 				{
 					_delayBetweenMessagesTimer.Stop();
+					_delayBetweenMessagesTimer = null;
 				}
 			}
 		}
@@ -756,8 +762,8 @@ namespace Janus.MessageHandler
 
 		protected void SendToNetwork(MessageItem msg)
 		{
-			// Spaced sends arm the queue timer in their own branch below.
-			if (!(msg.InhibitTimer || _characterSpacing))
+			// Spaced text sends arm the queue timer in their own branch below.
+			if (!(msg.InhibitTimer || (_characterSpacing && (msg.Message.GetType() != typeof(byte[])))))
 			{
 				StartQueueTimer(msg.Timeout, msg.Retries);
 			}
