@@ -45,8 +45,8 @@ namespace Tests
                 client.GetStream().Write(new byte[] { 1, 2, 3, 4, 5 }, 0, 5);
                 DateTime end = DateTime.UtcNow.AddSeconds(10);
                 while (received == 0 && DateTime.UtcNow < end) Thread.Sleep(20);
+                Assert.Equal(5, received);
             }
-            Assert.Equal(5, received);
         }
     }
 }

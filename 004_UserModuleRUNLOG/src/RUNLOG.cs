@@ -291,7 +291,7 @@ return this;
             if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( PIECE == 2 ))  ) ) 
                 {
                 __context__.SourceCodeLine = 250;
-                return ( Functions.Right( STRINGTOSPLIT , (int)( (COLON + 1) ) ) ) ; 
+                return ( Functions.Right( STRINGTOSPLIT , (int)( (Functions.Length( STRINGTOSPLIT ) - COLON) ) ) ) ; 
                 }
             
             return ( "" ) ; 

@@ -1329,8 +1329,12 @@ namespace PelleTec
 
         void ServerReceiveCallback(TCPServer server, uint clientIndex, int numBytes)
         {
-            // Received bytes are only counted and logged.
+            // Received bytes are only counted and logged; the client is read until it closes.
             _debug.PrintLine(numBytes.ToString());
+            if (numBytes > 0)
+                _tcpServer.ReceiveDataAsync(clientIndex, ClientReceiveCallback);
+            else
+                _tcpServer.Disconnect(clientIndex);
         }
 
 

@@ -51,6 +51,8 @@ namespace Crestron.Logos.SplusLibrary
             return text.Substring(0, Math.Max(0, Math.Min(count, text.Length)));
         }
 
+        public static int Length(CrestronString source) { return source.ToString().Length; }
+
         /// <summary>The last count characters.</summary>
         public static CrestronString Right(CrestronString source, int count)
         {

@@ -50,6 +50,11 @@ namespace Crestron.SimplSharp.CrestronSockets
             lock (_clients) return _clients.ContainsKey(clientIndex) && _clients[clientIndex].Connected;
         }
 
+        public void Disconnect(uint clientIndex)
+        {
+            lock (_clients) _clients[clientIndex].Close();
+        }
+
         /// <summary>Reads what the client sends next and reports how many bytes arrived.</summary>
         public void ReceiveDataAsync(uint clientIndex, TCPServerReceiveCallback callback)
         {
