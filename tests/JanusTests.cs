@@ -80,7 +80,7 @@ namespace Tests
             }
         }
 
-        private static RecordingComms Open(LineHandler handler, bool characterSpacing = false)
+        private static RecordingComms Open(MessageHandler handler, bool characterSpacing = false)
         {
             RecordingComms comms = new RecordingComms();
             if (characterSpacing) handler.Initialize(comms, true, true);
@@ -134,9 +134,7 @@ namespace Tests
         {
             MessageHandler handler = new MessageHandler();
             handler.PING_TIME_PERIOD = 0;
-            RecordingComms comms = new RecordingComms();
-            handler.Initialize(comms);
-            handler.OpenComms();
+            RecordingComms comms = Open(handler);
             handler.AddMessage(new MessageItem("A"));
             handler.AddMessage(new MessageItem("B"));
             Assert.True(Task.Run(() => comms.Reply("ok")).Wait(5000), "the reply is parsed and done with");
