@@ -44,6 +44,12 @@ namespace Tests
                 onConnectionStatusChanged(true);
             }
 
+            public void Drop()
+            {
+                IsConnected = false;
+                onConnectionStatusChanged(false);
+            }
+
             public void Disconnect()
             {
                 Disconnects++;
@@ -153,6 +159,24 @@ namespace Tests
             handler.OpenComms();
             handler.AddMessage(new MessageItem("B"));
             Assert.Equal(new[] { "A", "B" }, comms.Sent);
+        }
+
+        [Fact]
+        public void DelayBetweenMessagesPendingAtALinkDropSendsNothingUntilTheLinkIsBack()
+        {
+            LineHandler handler = new LineHandler();
+            handler.DELAY_BETWEEN_MESSAGES = 100;
+            RecordingComms comms = Open(handler);
+            handler.AddMessage(new MessageItem("A"));
+            comms.Reply("ok\n");
+            handler.AddMessage(new MessageItem("B"));
+            comms.Drop();
+            Thread.Sleep(500);
+            Assert.Equal(new[] { "A" }, comms.Sent);
+            // The deferred reconnect brings the link back and B goes out on it.
+            WaitUntil(() => comms.Sent.Length >= 2);
+            handler.CloseComms();
+            Assert.Equal(new[] { "A", "B" }, comms.Sent.Take(2));
         }
 
         [Fact]

@@ -444,6 +444,13 @@ namespace Janus.MessageHandler
 				int reconnectTime;
 				OnDisconnected(out keepDisconnected, out reconnectTime);
 
+				// A pending delay would send the next message on the dropped link.
+				if (_delayBetweenMessagesTimer != null)
+				{
+					_delayBetweenMessagesTimer.Stop();
+					_delayBetweenMessagesTimer = null;
+				}
+
 				SetConnectState(NOT_CONNECTED);
 
 				if (_commsOpen && !keepDisconnected)
