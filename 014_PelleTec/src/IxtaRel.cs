@@ -87,7 +87,7 @@ namespace PelleTec
 
         private Printer _debug;
         private AsyncTimer _PollingTimer = null;
-        private AsyncTimer debugRepeatingTimer = new AsyncTimer();
+        private AsyncTimer _configureAlarmsTimer = new AsyncTimer();
         public string DebugSystem { get { return _debug.Name; } }
 
         private string _IPAddress;                  // The controller's IP address
@@ -983,11 +983,11 @@ namespace PelleTec
                 return;
             }
 
-            debugRepeatingTimer.Callback = OnConfigureAlarmsCallback;
+            _configureAlarmsTimer.Callback = OnConfigureAlarmsCallback;
 
             // The work is deferred onto a 1 ms timer so the caller returns at once and the
             // sequence starts from the timer callback.
-            debugRepeatingTimer.CreateTimer(1);
+            _configureAlarmsTimer.CreateTimer(1);
         }
 
         private void OnConfigureAlarmsCallback(AsyncTimer myTimer)
