@@ -872,7 +872,7 @@ namespace PelleTec
                 }
 
                 _debug.PrintLine("Send digital output feedback: " + digitalOutput + " " + signalValue);
-                DigitalOutputFeedback((ushort)digitalOutput, (ushort)signalValue);
+                DigitalOutputFeedback(digitalOutput, signalValue);
             }
             else if (resp.Contains("input"))
             {
@@ -888,7 +888,7 @@ namespace PelleTec
                 }
 
                 _debug.PrintLine("Send digital input feedback: " + digitalInput + " " + signalValue);
-                DigitalInputFeedback((ushort)digitalInput, (ushort)signalValue);
+                DigitalInputFeedback(digitalInput, signalValue);
             }
             else if (resp.Contains("freqAlarm"))
             {
@@ -906,7 +906,7 @@ namespace PelleTec
                 }
 
                 _debug.PrintLine("Send digital input freq feedback: " + digitalInput + " " + signalValue);
-                DigitalInputFreqFeedback((ushort)digitalInput, (ushort)signalValue);
+                DigitalInputFreqFeedback(digitalInput, signalValue);
 
             }
             else if (resp.Contains("pir"))
@@ -968,9 +968,7 @@ namespace PelleTec
 
         private string CreateMsg(string path)
         {
-            string url = "http://" + _IPAddress + path;
-
-            return url;
+            return "http://" + _IPAddress + path;
         }
 
         public void ConfigureAlarms()
@@ -1016,9 +1014,8 @@ namespace PelleTec
             }
 
             string msg = "http://" + _IPAddress + endPart;
-            string tag = msgTag;
 
-            _msgHandler.AddMessage(new MessageItem(msg, tag));
+            _msgHandler.AddMessage(new MessageItem(msg, msgTag));
         }
 
         private void GetCrestronIPAddress()
@@ -1044,25 +1041,24 @@ namespace PelleTec
         private void AddTamperAction(string id, string pid)
         {
             _debug.PrintLine("Add tamper action crestron ip: " + _crestronIP);
-            string crestronIP = _crestronIP;
             string tail = "";
             if(_deviceName == "dtect")
             {
                 // The callback URL is percent-encoded because it travels as the value of ustart
                 // and ustop. It carries uid set to _IPAddress so HTTPRequestReceived can match it,
                 // and it carries tamper=1 on start and tamper=0 on stop.
-                tail = "/add_alarm_action?aid=" + id + "&type=ctu&pid=" + pid + "&ustart=http%3A%2F%2F" + crestronIP +
+                tail = "/add_alarm_action?aid=" + id + "&type=ctu&pid=" + pid + "&ustart=http%3A%2F%2F" + _crestronIP +
                             "%3A" + _portNum + "%2F%3Fuid%3D" + _IPAddress + "%26uptime%3D%25u%26temp%3D%25t%26light%3D%25l%26pir%3D%25di1%26output1%3D%25do1%26output2%3D%25do2%26tamper%3D1" +
-                            "&ustop=http%3A%2F%2F" + crestronIP + "%3A" + _portNum + "%2F%3Fuid%3D" + _IPAddress +
+                            "&ustop=http%3A%2F%2F" + _crestronIP + "%3A" + _portNum + "%2F%3Fuid%3D" + _IPAddress +
                             "%26uptime%3D%25u%26temp%3D%25t%26light%3D%25l%26pir%3D%25di1%26output1%3D%25do1%26output2%3D%25do2%26tamper%3D0";
             }
             else if(_deviceName == "ipa")
             {
                 // This is the ipa form of the tamper action. Besides tamper it lists analog1,
                 // input1 to input4 and output1 to output3.
-                tail = "/add_alarm_action?aid=" + id + "&type=ctu&pid=" + pid + "&ustart=http%3A%2F%2F" + crestronIP +
+                tail = "/add_alarm_action?aid=" + id + "&type=ctu&pid=" + pid + "&ustart=http%3A%2F%2F" + _crestronIP +
                             "%3A" + _portNum + "%2F%3Fuid%3D" + _IPAddress + "%26uptime%3D%25u%26temp%3D%25t%26analog1%3D%25ai1%26input1%3D%25di1%26input2%3D%25di2%26input3%3D%25di3%26input4%3D%25di4%26output1%3D%25do1%26output2%3D%25do2%26output3%3D%25do3%26tamper%3D1" +
-                            "&ustop=http%3A%2F%2F" + crestronIP + "%3A" + _portNum + "%2F%3Fuid%3D" + _IPAddress +
+                            "&ustop=http%3A%2F%2F" + _crestronIP + "%3A" + _portNum + "%2F%3Fuid%3D" + _IPAddress +
                             "%26uptime%3D%25u%26temp%3D%25t%26analog1%3D%25ai1%26input1%3D%25di1%26input2%3D%25di2%26input3%3D%25di3%26input4%3D%25di4%26output1%3D%25do1%26output2%3D%25do2%26output3%3D%25do3%26tamper%3D0";
             }
             string msg = CreateMsg(tail);
@@ -1074,15 +1070,14 @@ namespace PelleTec
         private void AddFreqAction(string id, string pid, string input)
         {
             _debug.PrintLine("Add freq action crestron ip: " + _crestronIP);
-            string crestronIP = _crestronIP;
             string tail = "";
             {
                 // The key becomes "freqAlarm" plus the alarm's input, e.g. "freqAlarmdi2", with
                 // value 1 on start and 0 on stop. HandleFeedback reads the digit that follows
                 // "freqAlarmdi".
-                tail = "/add_alarm_action?aid=" + id + "&type=ctu&pid=" + pid + "&ustart=http%3A%2F%2F" + crestronIP +
+                tail = "/add_alarm_action?aid=" + id + "&type=ctu&pid=" + pid + "&ustart=http%3A%2F%2F" + _crestronIP +
                             "%3A" + _portNum + "%2F%3Fuid%3D" + _IPAddress + "%26uptime%3D%25u%26temp%3D%25t%26analog1%3D%25ai1%26input1%3D%25di1%26input2%3D%25di2%26input3%3D%25di3%26input4%3D%25di4%26output1%3D%25do1%26output2%3D%25do2%26output3%3D%25do3%26freqAlarm" + input + "%3D1" +
-                            "&ustop=http%3A%2F%2F" + crestronIP + "%3A" + _portNum + "%2F%3Fuid%3D" + _IPAddress +
+                            "&ustop=http%3A%2F%2F" + _crestronIP + "%3A" + _portNum + "%2F%3Fuid%3D" + _IPAddress +
                             "%26uptime%3D%25u%26temp%3D%25t%26analog1%3D%25ai1%26input1%3D%25di1%26input2%3D%25di2%26input3%3D%25di3%26input4%3D%25di4%26output1%3D%25do1%26output2%3D%25do2%26output3%3D%25do3%26freqAlarm" + input + "%3D0";
             }
             string msg = CreateMsg(tail);
@@ -1094,31 +1089,30 @@ namespace PelleTec
         private void AddAction(string id, string pid)
         {
             _debug.PrintLine("Add action crestron ip: " + _crestronIP);
-            string crestronIP = _crestronIP;
             string tail = "";
             if (_deviceName == "dtect")
             {
                 // Plain actions send the same values on start and on stop. Feedback therefore
                 // follows the reported values, not the start/stop edge.
-                tail = "/add_alarm_action?aid=" + id + "&type=ctu&pid=" + pid + "&ustart=http%3A%2F%2F" + crestronIP +
+                tail = "/add_alarm_action?aid=" + id + "&type=ctu&pid=" + pid + "&ustart=http%3A%2F%2F" + _crestronIP +
                             "%3A" + _portNum + "%2F%3Fuid%3D" + _IPAddress + "%26uptime%3D%25u%26temp%3D%25t%26light%3D%25l%26pir%3D%25di1%26output1%3D%25do1%26output2%3D%25do2" +
-                            "&ustop=http%3A%2F%2F" + crestronIP + "%3A" + _portNum + "%2F%3Fuid%3D" + _IPAddress +
+                            "&ustop=http%3A%2F%2F" + _crestronIP + "%3A" + _portNum + "%2F%3Fuid%3D" + _IPAddress +
                             "%26uptime%3D%25u%26temp%3D%25t%26light%3D%25l%26pir%3D%25di1%26output1%3D%25do1%26output2%3D%25do2";
             }
             else if (_deviceName == "clarius")
             {
                 // The Clarius callback includes "tamp" in every action. That is how Clarius tamper
                 // state reaches HandleFeedback without a separate tamper action.
-                tail = "/add_alarm_action?aid=" + id + "&type=ctu&pid=" + pid + "&ustart=http%3A%2F%2F" + crestronIP +
+                tail = "/add_alarm_action?aid=" + id + "&type=ctu&pid=" + pid + "&ustart=http%3A%2F%2F" + _crestronIP +
                             "%3A" + _portNum + "%2F%3Fuid%3D" + _IPAddress + "%26uptime%3D%25u%26temp%3D%25t%26light%3D%25l%26power%3D%25led%26input1%3D%25di1%26output1%3D%25do1%26tamp%3D%25tp" +
-                            "&ustop=http%3A%2F%2F" + crestronIP + "%3A" + _portNum + "%2F%3Fuid%3D" + _IPAddress +
+                            "&ustop=http%3A%2F%2F" + _crestronIP + "%3A" + _portNum + "%2F%3Fuid%3D" + _IPAddress +
                             "%26uptime%3D%25u%26temp%3D%25t%26light%3D%25l%26power%3D%25led%26input1%3D%25di1%26output1%3D%25do1%26tamp%3D%25tp";
             }
             else if (_deviceName == "ipa")
             {
-                tail = "/add_alarm_action?aid=" + id + "&type=ctu&pid=" + pid + "&ustart=http%3A%2F%2F" + crestronIP +
+                tail = "/add_alarm_action?aid=" + id + "&type=ctu&pid=" + pid + "&ustart=http%3A%2F%2F" + _crestronIP +
                             "%3A" + _portNum + "%2F%3Fuid%3D" + _IPAddress + "%26uptime%3D%25u%26temp%3D%25t%26analog1%3D%25ai1%26input1%3D%25di1%26input2%3D%25di2%26input3%3D%25di3%26input4%3D%25di4%26output1%3D%25do1%26output2%3D%25do2%26output3%3D%25do3" +
-                            "&ustop=http%3A%2F%2F" + crestronIP + "%3A" + _portNum + "%2F%3Fuid%3D" + _IPAddress +
+                            "&ustop=http%3A%2F%2F" + _crestronIP + "%3A" + _portNum + "%2F%3Fuid%3D" + _IPAddress +
                             "%26uptime%3D%25u%26temp%3D%25t%26analog1%3D%25ai1%26input1%3D%25di1%26input2%3D%25di2%26input3%3D%25di3%26input4%3D%25di4%26output1%3D%25do1%26output2%3D%25do2%26output3%3D%25do3";
             }
             string msg = CreateMsg(tail);
