@@ -90,7 +90,7 @@ namespace PelleTec
         private AsyncTimer _configureAlarmsTimer = new AsyncTimer();
         public string DebugSystem { get { return _debug.Name; } }
 
-        private string _IPAddress;                  // The controller's IP address
+        private string _IPAddress;                  // The device's IP address, with its port if given
         private TCPServer _tcpServer; 
         private HTTPClientBase _httpClient;
         private ConnectionMethod _connMethod;
